@@ -61,7 +61,8 @@ public class World
             tiles[width - 1, j].RightWall = Tile.WallType.Solid;
         }
         UnityEngine.Random.seed = DateTime.Now.Millisecond;
-        GenerateRoom(0, width, 0, height, true);
+        // The rooms are cut inside the frame: columns 0..width-2 and rows 1..height-1.
+        GenerateRoom(0, width - 1, 1, height, true);
         Debug.Log("World generated");
     }
     /// <summary>
