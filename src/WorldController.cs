@@ -19,36 +19,36 @@ public class WorldController : MonoBehaviour
 
         // Tiles are centred on whole coordinates, so the floor is offset by half a tile. For 50
         // tiles: centre 24.5, spanning -0.5 to 49.5.
-        GameObject tempPlane = Instantiate(plane, new Vector3(world.Width / 2f - 0.5f, 0, world.Height / 2f - 0.5f), Quaternion.identity);
-        tempPlane.transform.localScale = new Vector3(world.Width, 0.1f, world.Height);
+        GameObject floor = Instantiate(plane, new Vector3(world.Width / 2f - 0.5f, 0, world.Height / 2f - 0.5f), Quaternion.identity);
+        floor.transform.localScale = new Vector3(world.Width, 0.1f, world.Height);
         // The same plane is reused as the ceiling at height 2.4.
-        GameObject tempPlane2 = Instantiate(plane, new Vector3(world.Width / 2f - 0.5f, 2.4f, world.Height / 2f - 0.5f), Quaternion.identity);
-        tempPlane2.transform.localScale = new Vector3(world.Width, 0.1f, world.Height);
+        GameObject ceiling = Instantiate(plane, new Vector3(world.Width / 2f - 0.5f, 2.4f, world.Height / 2f - 0.5f), Quaternion.identity);
+        ceiling.transform.localScale = new Vector3(world.Width, 0.1f, world.Height);
         for (int x = 0; x < world.Width; x++)
         {
             for (int y = 0; y < world.Height; y++)
             {
                 // An empty named object is made for each tile; walls are not parented under it.
-                GameObject temp = new GameObject();
-                temp.name = "Tile_" + x + "_" + y;
+                GameObject tileObject = new GameObject();
+                tileObject.name = "Tile_" + x + "_" + y;
                 Tile tile = world.GetTileAt(x, y);
                 // TopWall sits on the +y edge of the tile, half a unit along world z.
                 if (tile.TopWall == Tile.WallType.Solid)
                 {
-                    GameObject temp_wall = (GameObject)Instantiate(wall, new Vector3(x, 1.2f, y + 0.5f), Quaternion.Euler(-90, 0, 0));
+                    Instantiate(wall, new Vector3(x, 1.2f, y + 0.5f), Quaternion.Euler(-90, 0, 0));
                 }
                 else if (tile.TopWall == Tile.WallType.Door)
                 {
-                    GameObject temp_wall = (GameObject)Instantiate(door, new Vector3(x, 1.2f, y + 0.5f), Quaternion.Euler(-90, 0, 0));
+                    Instantiate(door, new Vector3(x, 1.2f, y + 0.5f), Quaternion.Euler(-90, 0, 0));
                 }
                 // RightWall is drawn on the x-0.5 edge of the tile.
                 if (tile.RightWall == Tile.WallType.Solid)
                 {
-                    GameObject temp_wall = (GameObject)Instantiate(wall, new Vector3(x - 0.5f, 1.2f, y), Quaternion.Euler(-90, 0, 90));
+                    Instantiate(wall, new Vector3(x - 0.5f, 1.2f, y), Quaternion.Euler(-90, 0, 90));
                 }
                 else if (tile.RightWall == Tile.WallType.Door)
                 {
-                    GameObject temp_wall = (GameObject)Instantiate(door, new Vector3(x - 0.5f, 1.2f, y), Quaternion.Euler(-90, 0, 90));
+                    Instantiate(door, new Vector3(x - 0.5f, 1.2f, y), Quaternion.Euler(-90, 0, 90));
                 }
             }
         }
