@@ -9,9 +9,9 @@ public class MonsterController : MonoBehaviour
     private bool chasing;
     public QueryTriggerInteraction qti;
     /// <summary>
-    /// -5 clears bit 2 only, so every layer except layer 2 blocks the line of sight.
+    /// Every layer except Ignore Raycast (layer 2) blocks the line of sight.
     /// </summary>
-    private int layerMask = -5;
+    private int layerMask = Physics.DefaultRaycastLayers;
     private Vector3 playerLast;
 
     // Start is called before the first frame update
@@ -25,13 +25,13 @@ public class MonsterController : MonoBehaviour
     {
         // The target is pinned at height 0.7, the same height teleport uses, so the monster moves
         // level and never climbs toward the camera.
-        Vector3 temp = new Vector3(player.transform.position.x,0.7f, player.transform.position.z);
-        gameObject.transform.LookAt(temp);
+        Vector3 target = new Vector3(player.transform.position.x,0.7f, player.transform.position.z);
+        gameObject.transform.LookAt(target);
         // The model needs a -90 degree X offset after LookAt to stand upright while facing the
         // player.
         gameObject.transform.eulerAngles = new Vector3(gameObject.transform.eulerAngles.x-90,gameObject.transform.eulerAngles.y,gameObject.transform.eulerAngles.z);
         RaycastHit hit;
-        bool clearPath = !Physics.Linecast(transform.position, temp, out hit, layerMask);
+        bool clearPath = !Physics.Linecast(transform.position, target, out hit, layerMask);
 
         if (chasing)
         {
@@ -53,8 +53,8 @@ public class MonsterController : MonoBehaviour
                 var step = speed * Time.deltaTime;
                 // Updated only while the path is clear, so it holds the last place the player was
                 // seen.
-                playerLast = temp;
-                transform.position = Vector3.MoveTowards(transform.position, temp, step);
+                playerLast = target;
+                transform.position = Vector3.MoveTowards(transform.position, target, step);
             }
         } else if (clearPath)
         {

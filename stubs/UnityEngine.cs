@@ -253,6 +253,8 @@ namespace UnityEngine
 
     public static class Physics
     {
+        // Every layer but Ignore Raycast (layer 2).
+        public const int DefaultRaycastLayers = ~(1 << 2);
         /// <summary>
         /// True when the segment enters the box of a solid collider on a layer in the mask; a box
         /// that holds the start is passed over.
